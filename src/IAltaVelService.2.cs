@@ -15,8 +15,7 @@ namespace AltaVel.Integration
     /// WCF contract that clients bind to; operation names and parameter lists are part of the wire
     /// contract, so renaming or reordering breaks existing clients.
     /// </summary>
-    [ServiceContract]
-    public interface IAltaVelService
+    public partial interface IAltaVelService
     {
         [OperationContract]
         string GetPharmacyDatasource();
@@ -80,8 +79,5 @@ namespace AltaVel.Integration
         /// </summary>
         [OperationContract]
         void SetPersonExternalId(List<PersonIdTranslation> lst);
-
-        [OperationContract]
-        string GetWebServiceVersion();
     }
 }

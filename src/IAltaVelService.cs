@@ -4,11 +4,11 @@ using AltaVel.Integration.Models;
 namespace AltaVel.Integration
 {
     /// <summary>
-    /// Only GetWebServiceVersion is exposed as a WCF operation; the other public methods of
-    /// AltaVelService are not part of this contract.
+    /// The contract's attribute and GetWebServiceVersion; the other operations stand in the
+    /// second part of this partial interface.
     /// </summary>
     [ServiceContract]
-    public interface IAltaVelService
+    public partial interface IAltaVelService
     {
         [OperationContract]
         string GetWebServiceVersion();
