@@ -32,3 +32,22 @@ wait_port 3050
 rm -f "$PK_DB"
 { echo "create database '127.0.0.1:$PK_DB' user 'SYSDBA' password 'masterkey';"
   cat "$here/pk/schema.sql" "$here/pk/seed.sql"; } | isql-fb -q -user SYSDBA -password masterkey
+
+# PostgreSQL (Debian's cluster 15/main) with the stand-in databases, made anew.
+pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
+wait_port 5432
+psql_pg() { PGOPTIONS="-c client_min_messages=warning" runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 "$@"; }
+psql_pg -c "alter user postgres password 'postgres'"
+for db in pioneerpharmacysystem pioneercentral rxdata; do
+  psql_pg -c "drop database if exists $db with (force)" -c "create database $db"
+  psql_pg -d $db -f "$here/sql/tsql.sql"
+done
+for db in pioneerpharmacysystem pioneercentral; do psql_pg -d $db -f "$here/sql/pioneer-schema.sql"; done
+psql_pg -d pioneerpharmacysystem -f "$here/sql/pioneer-seed.sql"
+
+# The SQL Server stand-in on 127.0.0.1:1433, restarted.
+dotnet build "$here/TdsStandIn/TdsStandIn.csproj" -nologo -v q -o "$here/TdsStandIn/bin/out" >/dev/null
+pkill -f TdsStandIn.dll 2>/dev/null || true
+for _ in $(seq 1 50); do pgrep -f TdsStandIn.dll >/dev/null || break; sleep 0.1; done
+setsid dotnet "$here/TdsStandIn/bin/out/TdsStandIn.dll" 1433 >/tmp/tds-stand-in.log 2>&1 < /dev/null &
+wait_port 1433
