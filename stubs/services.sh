@@ -44,6 +44,7 @@ for db in pioneerpharmacysystem pioneercentral rxdata; do
 done
 for db in pioneerpharmacysystem pioneercentral; do psql_pg -d $db -f "$here/sql/pioneer-schema.sql"; done
 psql_pg -d pioneerpharmacysystem -f "$here/sql/pioneer-seed.sql"
+psql_pg -d rxdata -f "$here/sql/rxdata-schema.sql" -f "$here/sql/rxdata-seed.sql"
 
 # The SQL Server stand-in on 127.0.0.1:1433, restarted.
 dotnet build "$here/TdsStandIn/TdsStandIn.csproj" -nologo -v q -o "$here/TdsStandIn/bin/out" >/dev/null

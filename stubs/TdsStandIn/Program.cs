@@ -177,13 +177,18 @@ class Session
         var function = exec.Groups[1].Value.Replace("[", "").Replace("]", "").ToLowerInvariant();
         var args = Regex.Matches(exec.Groups[2].Value, @"@(\w+)\s*=\s*(@\w+)(\s+OUTPUT)?", RegexOptions.IgnoreCase);
         var command = new NpgsqlCommand { Connection = db };
-        var names = new List<string>();
+        var positions = new Dictionary<string, string>();
         foreach (Match arg in args)
         {
-            names.Add($"{arg.Groups[1].Value.ToLowerInvariant()} => ${names.Count + 1}");
+            positions[arg.Groups[1].Value.ToLowerInvariant()] = $"${positions.Count + 1}";
             command.Parameters.Add(ToNpgsql(values[arg.Groups[2].Value]));
         }
-        command.CommandText = $"select * from {function}({string.Join(", ", names)})";
+        // A PostgreSQL function takes at most 100 arguments: a procedure with more takes one row of
+        // the composite type <function>_args, built here by parameter name.
+        var call = positions.Count <= 100
+            ? string.Join(", ", positions.Select(p => $"{p.Key} => {p.Value}"))
+            : $"row({string.Join(", ", Fields(function + "_args").Select(f => positions.GetValueOrDefault(f, "null")))})::{function}_args";
+        command.CommandText = $"select * from {function}({call})";
 
         var w = new Writer();
         object returnValue = 0;
@@ -221,6 +226,16 @@ class Session
         }
         w.Done(0xFE, 0, 0xE0);
         return w.ToArray();
+    }
+
+    List<string> Fields(string type)
+    {
+        using var command = new NpgsqlCommand("select attname from pg_attribute where attrelid = $1::text::regclass and attnum > 0 and not attisdropped order by attnum", db);
+        command.Parameters.Add(new NpgsqlParameter { Value = type });
+        using var reader = command.ExecuteReader();
+        var fields = new List<string>();
+        while (reader.Read()) fields.Add(reader.GetString(0));
+        return fields;
     }
 
     static NpgsqlParameter ToNpgsql(Param p)
