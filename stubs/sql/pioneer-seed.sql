@@ -1,7 +1,8 @@
 -- A small seed for the PioneerRx pharmacy stand-in database.
 -- Persons: a0..01 owner Mary Smith; a0..02 pet Rex (race type 8, owned by Mary, allergy status 2);
 -- a0..03 pet Tabby (no owner, allergy status 1); a0..04 Hank Human (not an animal);
--- a0..05 pet Oldie (deceased); b0..01 prescriber Anna Barker with phone, fax and cell numbers.
+-- a0..05 pet Oldie (deceased); b0..01 prescriber Anna Barker with phone, fax and cell numbers;
+-- b0..02 prescriber Carl Dunn.
 insert into person.prescribertype values ('c0000000-0000-0000-0000-000000000001', 'M.D.'),
     ('c0000000-0000-0000-0000-000000000002', 'D.V.M.');
 
@@ -23,7 +24,8 @@ insert into person.person (personid, firstname, middlename, lastname, gender, da
     ('a0000000-0000-0000-0000-000000000004', 'Hank', null, 'Human', 'M', '1970-01-20', 2800, null, 1, null, null),
     ('a0000000-0000-0000-0000-000000000005', 'Oldie', '(Equine)', 'Green', 'F', '2001-02-02', 16000, null, 8, null, null);
 insert into person.person (personid, firstname, middlename, lastname, emailaddress, externalid, primaryaddressid, primaryphoneid) values
-    ('b0000000-0000-0000-0000-000000000001', 'Anna', 'Q', 'Barker', 'abarker@vets.test', '501', 'd0000000-0000-0000-0000-000000000003', 'e0000000-0000-0000-0000-000000000002');
+    ('b0000000-0000-0000-0000-000000000001', 'Anna', 'Q', 'Barker', 'abarker@vets.test', '501', 'd0000000-0000-0000-0000-000000000003', 'e0000000-0000-0000-0000-000000000002'),
+    ('b0000000-0000-0000-0000-000000000002', 'Carl', null, 'Dunn', null, '502', null, null);
 
 insert into person.patient values
     ('a0000000-0000-0000-0000-000000000002', 'a0000000-0000-0000-0000-000000000001', null, 2, 0),
@@ -36,7 +38,8 @@ insert into person.patientallergy values
     ('a0000000-0000-0000-0000-000000000002', 'Latex', false);
 
 insert into person.prescriber values
-    ('b0000000-0000-0000-0000-000000000001', 'AB1234567', '1111111111', 'TX-VET-1', null, 'U123', 'G1', null, 'c0000000-0000-0000-0000-000000000002');
+    ('b0000000-0000-0000-0000-000000000001', 'AB1234567', '1111111111', 'TX-VET-1', null, 'U123', 'G1', null, 'c0000000-0000-0000-0000-000000000002'),
+    ('b0000000-0000-0000-0000-000000000002', 'CD7654321', null, null, null, null, null, null, 'c0000000-0000-0000-0000-000000000002');
 
 insert into item.itemtype values ('f0000000-0000-0000-0000-000000000001', 'Tablet'), ('f0000000-0000-0000-0000-000000000002', 'Suspension');
 insert into item.item values
@@ -46,7 +49,7 @@ insert into prescription.quantitytype values ('f2000000-0000-0000-0000-000000000
 
 insert into prescription.rx values
     ('f3000000-0000-0000-0000-000000000001', 1001, 'a0000000-0000-0000-0000-000000000002', 'b0000000-0000-0000-0000-000000000001', 'f1000000-0000-0000-0000-000000000001', '2026-11-01', 'Give 1 tablet by mouth twice daily', 30.7, 'f2000000-0000-0000-0000-000000000001', 3, 1),
-    ('f3000000-0000-0000-0000-000000000002', 1002, 'a0000000-0000-0000-0000-000000000003', 'b0000000-0000-0000-0000-000000000001', 'f1000000-0000-0000-0000-000000000002', '2026-11-05', 'Give 1 ml daily', 100, 'f2000000-0000-0000-0000-000000000002', 0, 0),
+    ('f3000000-0000-0000-0000-000000000002', 1002, 'a0000000-0000-0000-0000-000000000003', 'b0000000-0000-0000-0000-000000000002', 'f1000000-0000-0000-0000-000000000002', '2026-11-05', 'Give 1 ml daily', 100, 'f2000000-0000-0000-0000-000000000002', 0, 0),
     ('f3000000-0000-0000-0000-000000000003', 1003, 'a0000000-0000-0000-0000-000000000004', 'b0000000-0000-0000-0000-000000000001', 'f1000000-0000-0000-0000-000000000001', '2026-11-06', 'Take 1 tablet daily', 10, 'f2000000-0000-0000-0000-000000000001', 0, 0),
     ('f3000000-0000-0000-0000-000000000004', 1004, 'a0000000-0000-0000-0000-000000000005', 'b0000000-0000-0000-0000-000000000001', 'f1000000-0000-0000-0000-000000000001', '2026-09-01', 'Give 2 tablets daily', 60, 'f2000000-0000-0000-0000-000000000001', 0, 0);
 insert into prescription.rxtransaction values

@@ -1,8 +1,8 @@
 -- A small seed for the RXData stand-in database: vets, and pets whose first name holds the
 -- species in parentheses.
-insert into dbo.doctors (mdid, lastname, firstname, mi, title, addressline1, city, state, zip, telephone, telephone2, faxnumber, practice, dea, email, statelic, customfield1)
-values (1, 'Barker', 'Anna', 'Q', 'DVM', '1 Kennel Rd', 'Austin', 'TX', '78701', '5125550101', '5125550199', '5125550109', 'Veterinary', 'AB1234567', 'abarker@vets.test', 'TX-VET-1', 'kept'),
-       (2, 'Dunn', 'Carl', null, 'DVM', '2 Barn Ln', 'Waco', 'TX', '76701', '2545550202', null, null, 'Veterinary', 'CD7654321', null, null, null);
+insert into dbo.doctors (mdid, lastname, firstname, mi, title, addressline1, addressline2, city, state, zip, telephone, telephone2, faxnumber, practice, dea, email, statelic, customfield1)
+values (1, 'Barker', 'Anna', 'Q', 'DVM', '1 Kennel Rd', null, 'Austin', 'TX', '78701', '5125550101', '5125550199', '5125550109', 'Veterinary', 'AB1234567', 'abarker@vets.test', 'TX-VET-1', 'kept'),
+       (2, 'Dunn', 'Carl', null, 'DVM', '2 Barn Ln', 'Suite 5', 'Waco', 'TX', '76701', '2545550202', null, null, 'Veterinary', 'CD7654321', null, null, null);
 alter sequence dbo.doctors_mdid_seq restart with 101;
 
 insert into dbo.patients (patientid, lastname, firstname, addressline1, city, state, zipcode, country, telephone, patientcell, gender, birthdate, email, petweight, deleted, allergies, notes)
