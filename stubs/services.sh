@@ -5,6 +5,7 @@
 # 127.0.0.1:1433. Run as root; safe to run again.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
+cd /  # the servers' own users may not enter the checkout: they get its files on standard input
 PK_DB=/var/lib/firebird/3.0/data/altavel_pk.fdb
 
 need=""
@@ -40,11 +41,11 @@ psql_pg() { PGOPTIONS="-c client_min_messages=warning" runuser -u postgres -- ps
 psql_pg -c "alter user postgres password 'postgres'"
 for db in pioneerpharmacysystem pioneercentral rxdata; do
   psql_pg -c "drop database if exists $db with (force)" -c "create database $db"
-  psql_pg -d $db -f "$here/sql/tsql.sql"
+  psql_pg -d $db < "$here/sql/tsql.sql"
 done
-for db in pioneerpharmacysystem pioneercentral; do psql_pg -d $db -f "$here/sql/pioneer-schema.sql"; done
-psql_pg -d pioneerpharmacysystem -f "$here/sql/pioneer-seed.sql"
-psql_pg -d rxdata -f "$here/sql/rxdata-schema.sql" -f "$here/sql/rxdata-seed.sql"
+for db in pioneerpharmacysystem pioneercentral; do psql_pg -d $db < "$here/sql/pioneer-schema.sql"; done
+psql_pg -d pioneerpharmacysystem < "$here/sql/pioneer-seed.sql"
+cat "$here/sql/rxdata-schema.sql" "$here/sql/rxdata-seed.sql" | psql_pg -d rxdata
 
 # The SQL Server stand-in on 127.0.0.1:1433, restarted.
 dotnet build "$here/TdsStandIn/TdsStandIn.csproj" -nologo -v q -o "$here/TdsStandIn/bin/out" >/dev/null
