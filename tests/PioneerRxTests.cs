@@ -86,8 +86,10 @@ namespace AltaVel.Integration.Tests
             using (var central = new SqlConnection(ConfigurationManager.ConnectionStrings["PioneerCentralConnectionString"].ConnectionString))
             {
                 central.Open();
-                var command = new SqlCommand($"select LastName from Person.Person where PersonID = '{guid}'", central);
-                Assert.Equal("Vale", command.ExecuteScalar());
+                var reader = new SqlCommand("select PersonID, LastName from Person.Person", central).ExecuteReader();
+                var lastNames = new Dictionary<Guid, string>();
+                while (reader.Read()) lastNames[reader.GetGuid(0)] = reader.GetString(1);
+                Assert.Equal("Vale", lastNames[guid]);
             }
         }
 
