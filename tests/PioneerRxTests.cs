@@ -40,6 +40,9 @@ namespace AltaVel.Integration.Tests
             Assert.Equal("No Known Allergies", tabby.PatAllergies);
             Assert.Null(tabby.PatientPrice);
             Assert.Equal("T", fills.Single(f => f.RxFillId == 100400).Deceased);
+            Assert.Equal(0, fills.Single(f => f.RxFillId == 100400).QtyDispensed);
+            var endDay = service.GetRxFillTransactions(new DateTime(2026, 12, 2), new DateTime(2026, 12, 2), "0");
+            Assert.Equal(new[] { 100101 }, endDay.Select(f => f.RxFillId));
         }
 
         [Fact]
@@ -62,6 +65,7 @@ namespace AltaVel.Integration.Tests
             Assert.Equal("5125550101", doctor.DoctorPhone);
             Assert.Equal("5125550109", doctor.Fax);
             Assert.Equal("TX-VET-1", doctor.StateLicense);
+            Assert.Equal("1111111111", doctor.DoctorNpi);
         }
 
         [Fact]
@@ -101,6 +105,7 @@ namespace AltaVel.Integration.Tests
             Assert.Equal(301, patient.PatientId);
             Assert.Equal("MARY", patient.PatientFirstName);
             Assert.Equal("REX", patient.PetName);
+            Assert.Equal("CANINE", patient.Species);
             Assert.Equal("Penicillin,Sulfa", patient.PatAllergies);
             Assert.Equal(new DateTime(2018, 4, 1), patient.PetBirthDate);
         }
@@ -125,6 +130,9 @@ namespace AltaVel.Integration.Tests
             Assert.Equal("F", saved.PetGender);
             Assert.Equal("512 5552000", saved.PatientPhone1);
             Assert.Equal("SUE@PETS.TEST", saved.PatientEmail);
+            patient.PetGender = null;
+            patient.PatientCity = "Round Rock";
+            Assert.Equal("ROUND ROCK", service.ProcessPatient(patient).PatientCity);
         }
 
         [Fact]
@@ -134,6 +142,7 @@ namespace AltaVel.Integration.Tests
             {
                 new PersonIdTranslation { PersonGuid = Dunn, ExternalId = 9001, PersonType = PersonIdTranslation.PioneerRxPersonType.Doctor },
                 new PersonIdTranslation { PersonGuid = Tabby, ExternalId = 9002, PersonType = PersonIdTranslation.PioneerRxPersonType.Patient },
+                new PersonIdTranslation { PersonGuid = Guid.NewGuid(), ExternalId = 9003, PersonType = PersonIdTranslation.PioneerRxPersonType.Patient },
             });
 
             Assert.Equal(9001, Service.For(2).GetDoctor(0, Dunn).DoctorId);
@@ -143,6 +152,14 @@ namespace AltaVel.Integration.Tests
             var fill = Service.For(2).GetRxFillTransactionById(100200);
             Assert.Equal(9001, fill.DoctorId);
             Assert.Equal(9002, fill.PatientId);
+            using (var pharmacy = new SqlConnection(ConfigurationManager.ConnectionStrings["PioneerPharmacySystemConnectionString"].ConnectionString))
+            {
+                pharmacy.Open();
+                var reader = new SqlCommand("select ExternalID from Person.Person", pharmacy).ExecuteReader();
+                var externalIds = new List<string>();
+                while (reader.Read()) externalIds.Add(reader.IsDBNull(0) ? null : reader.GetString(0));
+                Assert.DoesNotContain("9003", externalIds);
+            }
         }
     }
 }

@@ -86,7 +86,7 @@ namespace AltaVel.Integration.Tests
             Assert.Equal("Rex", patient.PetName);
             Assert.Equal("CANINE", patient.Species);
             Assert.Equal(new DateTime(2018, 4, 1), patient.BirthDate);
-            Assert.Contains(patient.PatAllergies, new[] { "PENICILLIN", "SULFA" });
+            Assert.Equal("PENICILLIN; SULFA", patient.PatAllergies);
         }
 
         [Fact]
@@ -103,6 +103,7 @@ namespace AltaVel.Integration.Tests
             Assert.True(saved.PatientId > 100);
             Assert.Equal("Sue \"Fido\"", saved.PatientFirstName);
             Assert.Equal(new DateTime(2019, 3, 4), saved.BirthDate);
+            Assert.Equal("NO KNOWN ALLERGIES", saved.PatAllergies);
             patient.Deceased = "T";
             patient.Weight = 13;
             var updated = Service.For(1).ProcessPatient(patient);

@@ -26,6 +26,7 @@ namespace AltaVel.Integration.Tests
             Assert.Equal("VETERINARIAN", rex.DoctorSpecialty);
             Assert.Null(fills.Single(f => f.RxFillId == 3).PatientPrice);
             Assert.Equal("T", fills.Single(f => f.RxFillId == 4).Deceased);
+            Assert.Equal(0, fills.Single(f => f.RxFillId == 4).QtyDispensed);
         }
 
         [Fact]

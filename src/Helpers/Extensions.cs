@@ -90,9 +90,9 @@ namespace AltaVel.Integration.Helpers
             {
                 returnValue = Convert.ToDateTime(value);
                 // Dates before 1800-01-01 or after today are treated as placeholder values and
-                // become null. A time later today still passes, because the value is compared with
-                // a time against midnight.
-                if (returnValue < new DateTime(1800, 1, 1) || returnValue > DateTime.Now.Date)
+                // become null. A time later today still passes, because only the date part is
+                // compared with today.
+                if (returnValue < new DateTime(1800, 1, 1) || returnValue?.Date > DateTime.Now.Date)
                 {
                     returnValue = null;
                 }

@@ -247,7 +247,7 @@ namespace AltaVel.Integration.Helpers
 				RefillsRemaining = r.RefillsRemaining.GetValueOrDefault(),
 				FillDate = r.FillDate ?? r.SoldDate ?? DateTime.Now,
 				SoldDate = r.SoldDate,
-				QtyDispensed = (double)r.QtyDispensed.Value,
+				QtyDispensed = (double)r.QtyDispensed.GetValueOrDefault(),
 				DaySupply = r.DaysSupply,
 				PatientFirstName = GetPioneerRxPetName(r.PatientFirstName),
 				PatientLastName = r.PatientLastName,
@@ -262,7 +262,7 @@ namespace AltaVel.Integration.Helpers
 				PatientEmail = r.PatientEmail,
 				PetBirthDate = r.PetBirthDate,
 				PetGender = r.PetGender,
-				Species = GetPioneerRxSpecies(r.PatientFirstName, r.PetSpecies),
+				Species = GetPioneerRxSpecies(r.PetName, r.PetSpecies),
 				Weight = r.PetWeight.ToString(),
 				Deceased = r.PetDeceased,
 				PatAllergies = r.PetAllergies,
@@ -318,6 +318,7 @@ namespace AltaVel.Integration.Helpers
 				Fax = r.DoctorFax,
 				DoctorEmail = r.DoctorEmail,
 				DoctorDea = r.DoctorDea,
+				DoctorNpi = r.DoctorNpi,
 				StateLicense = r.StateLicense,
 				DoctorSpecialty = DOCTOR_SPECIALTY
 			}).ToList();
@@ -350,7 +351,7 @@ namespace AltaVel.Integration.Helpers
 				PatientEmail = r.PatientEmail,
 				PetBirthDate = r.PetBirthDate,
 				PetGender = r.PetGender,
-				Species = GetPioneerRxSpecies(r.PatientFirstName, r.PetSpecies),
+				Species = GetPioneerRxSpecies(r.PetName, r.PetSpecies),
 				Weight = r.PetWeight.ToString(),
 				Deceased = r.PetDeceased,
 				PatAllergies = r.PetAllergies

@@ -13,8 +13,7 @@ namespace AltaVel.Integration.Helpers
 
         /// <summary>
         /// Missing ids and counts become 0. DateWritten falls back to the fill date, then the sold
-        /// date, then now, so it is never null. QtyDispensed uses .Value and throws on a row where
-        /// it is null.
+        /// date, then now, so it is never null. A null QtyDispensed becomes 0.
         /// </summary>
         public static List<RxFillTransaction> ToRxFillTransaction(this System.Data.Linq.ISingleResult<getRxTransactionsResult> result)
         {
@@ -33,7 +32,7 @@ namespace AltaVel.Integration.Helpers
                 RefillsRemaining = r.RefillsRemaining.GetValueOrDefault(),
                 FillDate = r.FillDate ?? r.SoldDate ?? DateTime.Now,
                 SoldDate = r.SoldDate,
-                QtyDispensed = r.QtyDispensed.Value,
+                QtyDispensed = r.QtyDispensed.GetValueOrDefault(),
                 DaySupply = r.DaysSupply,
                 PatientFirstName = r.PatientFirstName,
                 PatientLastName = r.PatientLastName,
@@ -168,11 +167,9 @@ namespace AltaVel.Integration.Helpers
             value = value.Trim();
             string returnValue = "UNKNOWN";
             int firstParIndex = value.IndexOf('(');
-            // The closing index is the first ')' anywhere in the text, not the first one after
-            // '('. For example, "Rex (Canine)" gives "Canine", and text without both parentheses
-            // gives "UNKNOWN". If ')' comes before '(', Substring gets a negative length and
-            // throws.
-            int lastParIndex = value.IndexOf(')');
+            // The closing index is the first ')' after '('. For example, "Rex (Canine)" gives
+            // "Canine", and text without both parentheses gives "UNKNOWN".
+            int lastParIndex = value.IndexOf(')', firstParIndex + 1);
             if (firstParIndex > -1 && lastParIndex > -1)
             {
                 returnValue = value.Substring(firstParIndex + 1, lastParIndex - firstParIndex - 1);

@@ -8,7 +8,7 @@ namespace AltaVel.Integration.Models
     /// SaveDoctor and SavePatient, so a lookup may fill only the doctor or only the patient fields.
     /// </summary>
     [DataContract]
-    public class RxFillTransaction
+    public class RxFillTransaction : IEquatable<RxFillTransaction>
     {
         #region Identical fields
 
@@ -264,13 +264,12 @@ namespace AltaVel.Integration.Models
         }
 
         /// <summary>
-        /// Hashes only the two fields Equals compares, so equal objects hash alike.
+        /// Hashes only the two fields Equals compares, so equal objects hash alike; null allergies
+        /// hash as 0.
         /// </summary>
         public override int GetHashCode()
         {
-            // Throws NullReferenceException when PatAllergies is null, although Equals accepts two
-            // null allergy values as equal.
-            int xorHash = PatientId.ToString().GetHashCode() ^ PatAllergies.GetHashCode();
+            int xorHash = PatientId.ToString().GetHashCode() ^ (PatAllergies?.GetHashCode() ?? 0);
             return xorHash;
         }
 

@@ -166,10 +166,10 @@ namespace AltaVel.Integration.Repositories
 			// The query is built by text substitution, not by SQL parameters. The date
 			// placeholders sit inside quotes in the SQL, so they become literals such as
 			// '03/07/2024'. Only the date part is kept, so times of day on startDate and endDate
-			// are dropped.
+			// are dropped; the end date runs to its last moment, so its whole day is included.
 			cmdText = cmdText
 				.Replace("@StartDate", $"{startDate:MM/dd/yyyy}")
-				.Replace("@EndDate", $"{endDate:MM/dd/yyyy}")
+				.Replace("@EndDate", $"{endDate:MM/dd/yyyy} 23:59:59.997")
 				.Replace("@TransactionIds", transactionIds.Length > 0 ? transactionIds : "0");
 
 			// The data context is disposed at the end of the block, so the results are converted
@@ -576,9 +576,6 @@ namespace AltaVel.Integration.Repositories
 					db = pioneerresults.First();
 				}
 
-				// A PetGender that is null throws here, and an empty one throws
-				// ArgumentOutOfRangeException, because its first character is taken
-				// unconditionally.
 				var result = pioneer.PatientSave(
 					patient.PatientGuid,
 					patient.PatientEmail,
@@ -586,7 +583,7 @@ namespace AltaVel.Integration.Repositories
 					patient.PioneerRxPetSpecies,
 					patient.PatientLastName,
 					null,
-					patient.PetGender.ToCharArray(0, 1)[0],
+					!string.IsNullOrEmpty(patient.PetGender) ? patient.PetGender[0] : (char?)null,
 					patient.PetBirthDate,
 					null,
 					patient.PatientAddress1,
@@ -958,7 +955,13 @@ namespace AltaVel.Integration.Repositories
 				var result = db.ExecuteQuery<PioneerRxTransaction>(cmdText);
 				var lst = result.ToList();
 
-				var found = lst.Any() ? lst.First() : new PioneerRxTransaction();
+				// A person GUID with no pharmacy row is skipped, as for doctors.
+				if (!lst.Any())
+				{
+					return;
+				}
+
+				var found = lst.First();
 
 				db.PatientSave(
 					found.PatientId,

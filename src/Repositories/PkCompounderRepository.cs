@@ -570,6 +570,8 @@ namespace AltaVel.Integration.Repositories
 				{
 					newDoctorId = Convert.ToInt32(PkReader[0]);
 				}
+				PkReader.Close();
+				PkCommand.Dispose();
 
 				// A generator value of 0 is treated as failure, as is a query that returns no row.
 				if (newDoctorId == 0)
@@ -634,6 +636,8 @@ namespace AltaVel.Integration.Repositories
 				{
 					newPatientId = Convert.ToInt32(PkReader[0]);
 				}
+				PkReader.Close();
+				PkCommand.Dispose();
 
 				// A generator value of 0, or no row returned, is treated as failure.
 				if (newPatientId == 0)
@@ -1170,6 +1174,7 @@ namespace AltaVel.Integration.Repositories
 		private RxFillTransaction GetPkPatientById(int patientId)
 		{
 			RxFillTransaction ret = null;
+			var lst = new List<RxFillTransaction>();
 
 			PkCommand = new FbCommand()
 			{
@@ -1206,8 +1211,8 @@ namespace AltaVel.Integration.Repositories
 			PkCommand.Parameters[0].Value = patientId;
 
 			PkReader = PkCommand.ExecuteReader();
-			// The allergy join can return several rows for one patient. Each pass overwrites ret,
-			// so the last row read is the one returned.
+			// The allergy join can return several rows for one patient; their allergies are merged
+			// into the last row, which is the one returned.
 			while (PkReader.Read())
 			{
 				ret = new RxFillTransaction()
@@ -1237,6 +1242,8 @@ namespace AltaVel.Integration.Repositories
 					PatAllergies = PkReader[15].ToString(),
 					PetName = PkReader[16].ToString()
 				};
+
+				lst.Add(ret);
 			}
 			PkReader.Close();
 			PkCommand.Dispose();
@@ -1246,6 +1253,8 @@ namespace AltaVel.Integration.Repositories
 			{
 				throw new Exception("Patient ID provided is invalid: " + patientId + ". No matching PK Patients were found.");
 			}
+
+			ret.PatAllergies = GetPatientAllergies(lst);
 			
 			return ret;
 		}
