@@ -55,7 +55,7 @@ namespace AltaVel.Integration.Tests
             var created = service.ProcessDoctor(new IntegrationDoctor
             {
                 DoctorFirstName = "Nina", DoctorMiddleName = "Rose", DoctorLastName = "Vale", DoctorCity = "Waco",
-                DoctorPhone = "(254) 555-0707", DoctorPhone2 = "254-555-0799", Fax = "(254) 555-0708"
+                DoctorPhone = "(254) 555-0707", DoctorPhone2 = "254-555-0799"
             });
 
             Assert.True(created.DoctorId > 100);

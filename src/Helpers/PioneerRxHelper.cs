@@ -430,7 +430,7 @@ namespace AltaVel.Integration.Helpers
 		}
 		public static string StripSpecialCharacters(this string str)
 		{
-			var strCopy = str.Replace("(", string.Empty).Replace(")", string.Empty).Replace("-", string.Empty);
+			var strCopy = str?.Replace("(", string.Empty).Replace(")", string.Empty).Replace("-", string.Empty);
 
 			return strCopy;
 		}
