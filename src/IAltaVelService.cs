@@ -4,8 +4,8 @@ using AltaVel.Integration.Models;
 namespace AltaVel.Integration
 {
     /// <summary>
-    /// The contract's attribute and GetWebServiceVersion; the other operations stand in the
-    /// second part of this partial interface.
+    /// The contract's attribute and GetWebServiceVersion; the other operations stand in
+    /// IAltaVelService.Operations.cs.
     /// </summary>
     [ServiceContract]
     public partial interface IAltaVelService
