@@ -348,7 +348,7 @@ namespace AltaVel.Integration.Repositories
 			// Holds pharmacy-only fields, such as alternate id, UPIN, group code and marketer,
 			// that the save procedure needs and that IntegrationDoctor does not carry. It stays
 			// empty for a new prescriber.
-			var db = new PioneerRxTransaction();
+			var storedDoctor = new PioneerRxTransaction();
 			var result = 0;
 
 			var cmdText = @"
@@ -402,7 +402,7 @@ namespace AltaVel.Integration.Repositories
 
 				if (pioneerresults.Any())
 				{
-					db = pioneerresults.First();
+					storedDoctor = pioneerresults.First();
 				}
 				else
 				{
@@ -421,7 +421,7 @@ namespace AltaVel.Integration.Repositories
 
 					if (pioneerresultsPrescriber.Any())
 					{
-						db.PrescriberTypeID = pioneerresultsPrescriber.First().PrescriberTypeID;
+						storedDoctor.PrescriberTypeID = pioneerresultsPrescriber.First().PrescriberTypeID;
 					}
 				}
 
@@ -447,14 +447,14 @@ namespace AltaVel.Integration.Repositories
 					doctor.Fax.StripSpecialCharacters(),
 					STORED_PROCEDURE_VERSION,
 					doctor.DoctorId.ToString(),
-					db.DoctorAlternateID,
-					db.DoctorUpin,
-					db.PrescriberTypeID,
-					db.DoctorGroupCode,
-					db.DoctorMarketerID);
+					storedDoctor.DoctorAlternateID,
+					storedDoctor.DoctorUpin,
+					storedDoctor.PrescriberTypeID,
+					storedDoctor.DoctorGroupCode,
+					storedDoctor.DoctorMarketerID);
 			}
 
-			// The central save reuses the pharmacy-side values in db, so it must run after the
+			// The central save reuses the pharmacy-side values in storedDoctor, so it must run after the
 			// pharmacy lookup. The result of the pharmacy save is overwritten and never checked.
 			using (var pioneer = new PionerRxDataContext(this.PioneerCentralConnectionString))
 			{
@@ -477,11 +477,11 @@ namespace AltaVel.Integration.Repositories
 					doctor.Fax.StripSpecialCharacters(),
 					STORED_PROCEDURE_VERSION,
 					doctor.DoctorId.ToString(),
-					db.DoctorAlternateID,
-					db.DoctorUpin,
-					db.PrescriberTypeID,
-					db.DoctorGroupCode,
-					db.DoctorMarketerID);
+					storedDoctor.DoctorAlternateID,
+					storedDoctor.DoctorUpin,
+					storedDoctor.PrescriberTypeID,
+					storedDoctor.DoctorGroupCode,
+					storedDoctor.DoctorMarketerID);
 			}
 
 			// The record is read back from the pharmacy database, so the result reflects what the
@@ -509,7 +509,7 @@ namespace AltaVel.Integration.Repositories
 		public RxFillTransaction SavePatient(IntegrationPatient patient)
 		{
 			RxFillTransaction patientModel = null;
-			var db = new PioneerRxTransaction();
+			var storedPatient = new PioneerRxTransaction();
 
 			var cmdText = @"
 			select 
@@ -573,7 +573,7 @@ namespace AltaVel.Integration.Repositories
 
 				if (pioneerresults.Any())
 				{
-					db = pioneerresults.First();
+					storedPatient = pioneerresults.First();
 				}
 
 				var result = pioneer.PatientSave(
@@ -596,16 +596,16 @@ namespace AltaVel.Integration.Repositories
 					patient.PatientId.ToString(),
 					RACE_TYPE_ID,
 					null,
-					db.PatientDriversLicenseNumber,
-					db.PatientDriversLicenseStateCode,
-					db.PatientDriversLicenseExpirationDate,
-					db.PatientAlternateID,
-					db.PatientAlternateIDTypeID,
-					db.PatientIdentificationExpirationDate,
-					db.PatientLanguageTypeID,
-					db.PatientHeightInches,
-					db.PatientWeightOz,
-					db.PatientEzOpen);
+					storedPatient.PatientDriversLicenseNumber,
+					storedPatient.PatientDriversLicenseStateCode,
+					storedPatient.PatientDriversLicenseExpirationDate,
+					storedPatient.PatientAlternateID,
+					storedPatient.PatientAlternateIDTypeID,
+					storedPatient.PatientIdentificationExpirationDate,
+					storedPatient.PatientLanguageTypeID,
+					storedPatient.PatientHeightInches,
+					storedPatient.PatientWeightOz,
+					storedPatient.PatientEzOpen);
 			}
 
 			patientModel = this.GetPioneerRxPatientById(patient.PatientGuid);
@@ -743,7 +743,7 @@ namespace AltaVel.Integration.Repositories
 		    ".Replace("@DoctorId", person.PersonGuid.ToString());
 			var result = 0;
 
-			PioneerRxTransaction db = null;
+			PioneerRxTransaction storedDoctor = null;
 
 			using (var pioneer = new PionerRxDataContext(this.PioneerPharmacySystemConnectionString))
 			{
@@ -752,66 +752,66 @@ namespace AltaVel.Integration.Repositories
 
 				if (pioneerresults.Any())
 				{
-					db = pioneerresults.First();
+					storedDoctor = pioneerresults.First();
 					// Phone and fax are passed back as read, without stripping, because they come
 					// from the database itself.
 					result = pioneer.PrescriberSave(
-						 db.DoctorId,
-						 db.DoctorEmail,
-						 db.DoctorFirstName,
-						 db.DoctorMiddleName,
-						 db.DoctorLastName,
-						 db.DoctorSuffix,
-						 db.DoctorDea,
+						 storedDoctor.DoctorId,
+						 storedDoctor.DoctorEmail,
+						 storedDoctor.DoctorFirstName,
+						 storedDoctor.DoctorMiddleName,
+						 storedDoctor.DoctorLastName,
+						 storedDoctor.DoctorSuffix,
+						 storedDoctor.DoctorDea,
 						 string.Empty,
-						 db.StateLicense,
+						 storedDoctor.StateLicense,
 						 string.Empty,
-						 db.DoctorAddress,
-						 db.DoctorCity,
-						 db.DoctorZip,
-						 db.DoctorState,
-						 db.DoctorPhone,
-						 db.DoctorFax,
+						 storedDoctor.DoctorAddress,
+						 storedDoctor.DoctorCity,
+						 storedDoctor.DoctorZip,
+						 storedDoctor.DoctorState,
+						 storedDoctor.DoctorPhone,
+						 storedDoctor.DoctorFax,
 						 STORED_PROCEDURE_VERSION,
 						 person.ExternalId.ToString(),
-						 db.DoctorAlternateID,
-						 db.DoctorUpin,
-						 db.PrescriberTypeID,
-						 db.DoctorGroupCode,
-						 db.DoctorMarketerID);
+						 storedDoctor.DoctorAlternateID,
+						 storedDoctor.DoctorUpin,
+						 storedDoctor.PrescriberTypeID,
+						 storedDoctor.DoctorGroupCode,
+						 storedDoctor.DoctorMarketerID);
 				}
 			}
 
-			// db is non-null only when the pharmacy lookup found a row, which ties the central
+			// storedDoctor is non-null only when the pharmacy lookup found a row, which ties the central
 			// write to that lookup.
-			if (db != null)
+			if (storedDoctor != null)
 			{
 				using (var central = new PionerRxDataContext(this.PioneerCentralConnectionString))
 				{
 					result = central.PrescriberSave(
-						db.DoctorId,
-						db.DoctorEmail,
-						db.DoctorFirstName,
-						db.DoctorMiddleName,
-						db.DoctorLastName,
-						db.DoctorSuffix,
-						db.DoctorDea,
+						storedDoctor.DoctorId,
+						storedDoctor.DoctorEmail,
+						storedDoctor.DoctorFirstName,
+						storedDoctor.DoctorMiddleName,
+						storedDoctor.DoctorLastName,
+						storedDoctor.DoctorSuffix,
+						storedDoctor.DoctorDea,
 						string.Empty,
-						db.StateLicense,
+						storedDoctor.StateLicense,
 						string.Empty,
-						db.DoctorAddress,
-						db.DoctorCity,
-						db.DoctorZip,
-						db.DoctorState,
-						db.DoctorPhone,
-						db.DoctorFax,
+						storedDoctor.DoctorAddress,
+						storedDoctor.DoctorCity,
+						storedDoctor.DoctorZip,
+						storedDoctor.DoctorState,
+						storedDoctor.DoctorPhone,
+						storedDoctor.DoctorFax,
 						STORED_PROCEDURE_VERSION,
 						person.ExternalId.ToString(),
-						db.DoctorAlternateID,
-						db.DoctorUpin,
-						db.PrescriberTypeID,
-						db.DoctorGroupCode,
-						db.DoctorMarketerID);
+						storedDoctor.DoctorAlternateID,
+						storedDoctor.DoctorUpin,
+						storedDoctor.PrescriberTypeID,
+						storedDoctor.DoctorGroupCode,
+						storedDoctor.DoctorMarketerID);
 				}
 			}
 		}

@@ -33,7 +33,7 @@ namespace AltaVel.Integration.Repositories
 			RxFillTransaction item = null;
 			var allergyLst = new List<RxFillTransaction>();
 			var patientIds = new List<int>();
-			var m = string.Empty;
+			var rtf = string.Empty;
 			var sig = string.Empty;
 			
 			// The reader below reads columns by position, so the select list order has to match
@@ -152,9 +152,9 @@ namespace AltaVel.Integration.Repositories
 					// SIG is stored as RTF bytes. They are decoded with the machine's default code
 					// page. Control characters, including line breaks, are removed before the RTF
 					// is converted to text.
-					m = Encoding.Default.GetString(PkReader[6] as byte[]);
-					m = new string(m.Where(c => !char.IsControl(c)).ToArray());
-					sig = m.ConvertRtfToText();
+					rtf = Encoding.Default.GetString(PkReader[6] as byte[]);
+					rtf = new string(rtf.Where(c => !char.IsControl(c)).ToArray());
+					sig = rtf.ConvertRtfToText();
 				}
 
 				item = new RxFillTransaction()
@@ -264,7 +264,7 @@ namespace AltaVel.Integration.Repositories
 		{
 			RxFillTransaction ret = null;
 			var lst = new List<RxFillTransaction>();
-			var m = string.Empty;
+			var rtf = string.Empty;
 			var sig = string.Empty;
 			var allergies = string.Empty;
 
@@ -371,9 +371,9 @@ namespace AltaVel.Integration.Repositories
 				// RXMAIN SIG, so each row sets the same value.
 				if (PkReader[6] != DBNull.Value)
 				{
-					m = Encoding.Default.GetString(PkReader[6] as byte[]);
-					m = new string(m.Where(c => !char.IsControl(c)).ToArray());
-					sig = m.ConvertRtfToText();
+					rtf = Encoding.Default.GetString(PkReader[6] as byte[]);
+					rtf = new string(rtf.Where(c => !char.IsControl(c)).ToArray());
+					sig = rtf.ConvertRtfToText();
 				}
 
 				ret = new RxFillTransaction()
@@ -672,7 +672,7 @@ namespace AltaVel.Integration.Repositories
 		public IntegrationDrug GetDrug(int formulaId)
 		{
 			IntegrationDrug it = null;
-			var m = string.Empty;
+			var rtf = string.Empty;
 			var instructions = string.Empty;
 
 			PkCommand = new FbCommand()
@@ -704,9 +704,9 @@ namespace AltaVel.Integration.Repositories
 			{
 				if (PkReader[9] != DBNull.Value)
 				{
-					m = Encoding.Default.GetString(PkReader[9] as byte[]);
-					m = new string(m.Where(c => !char.IsControl(c)).ToArray());
-					instructions = m.ConvertRtfToText();
+					rtf = Encoding.Default.GetString(PkReader[9] as byte[]);
+					rtf = new string(rtf.Where(c => !char.IsControl(c)).ToArray());
+					instructions = rtf.ConvertRtfToText();
 				}
 
 				it = new IntegrationDrug()
