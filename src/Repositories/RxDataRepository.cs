@@ -34,8 +34,7 @@ namespace AltaVel.Integration.Repositories
 
             using (RxDataSqlDataContext dc = new RxDataSqlDataContext(RXDataSQLConnectionString))
             {
-                var temp = dc.GetRxTransactions(startDate, endDate, rxFillIds);
-                l = temp.ToRxFillTransaction();
+                l = dc.GetRxTransactions(startDate, endDate, rxFillIds).ToRxFillTransaction();
             }
 
             return l;
@@ -52,8 +51,7 @@ namespace AltaVel.Integration.Repositories
 
             using (RxDataSqlDataContext dc = new RxDataSqlDataContext(RXDataSQLConnectionString))
             {
-                var temp = dc.GetRxTransactions(startDate, endDate, rxFillId.ToString());
-                l = temp.ToRxFillTransaction();
+                l = dc.GetRxTransactions(startDate, endDate, rxFillId.ToString()).ToRxFillTransaction();
                 // Null when no row matches the id.
                 t = l.FirstOrDefault();
             }
@@ -67,8 +65,7 @@ namespace AltaVel.Integration.Repositories
 
             using (RxDataSqlDataContext dc = new RxDataSqlDataContext(RXDataSQLConnectionString))
             {
-                var temp = dc.GetDoctor(doctorId);
-                model = temp.ToDoctorModel();
+                model = dc.GetDoctor(doctorId).ToDoctorModel();
             }
 
             return model;
@@ -227,8 +224,7 @@ namespace AltaVel.Integration.Repositories
 
             using (RxDataSqlDataContext dc = new RxDataSqlDataContext(RXDataSQLConnectionString))
             {
-                var temp = dc.GetPatient(patientId);
-                m = temp.ToPatientModel();
+                m = dc.GetPatient(patientId).ToPatientModel();
             }
 
             return m;
