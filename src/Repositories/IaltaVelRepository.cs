@@ -45,7 +45,7 @@ namespace AltaVel.Integration.Repositories
         List<IntegrationDoctor> GetPracticeVets(string practiceDoctorIds);
         List<IntegrationDoctor> GetVetsWithNoSpecialty();
         /// <summary>
-        /// Returns an int, which the shown code leaves unexplained.
+        /// Returns the number of doctors marked as veterinarians.
         /// </summary>
         int SetVeterinarians();
         List<IntegrationPatient> GetHumanVetPatients();
